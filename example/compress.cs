@@ -1,0 +1,2 @@
+#:project ../src/apmdb.csproj
+new apmdb.apmdb().compress_mdb(args[0]);

@@ -1,0 +1,31 @@
+using System.IO;
+using Xunit;
+
+public class apmdbTests
+{
+    static void EnterScratchFolder()
+    {
+        Directory.SetCurrentDirectory(Directory.CreateTempSubdirectory().FullName);
+    }
+
+    [Fact]
+    public void CompactsUnderTheOriginalName()
+    {
+        EnterScratchFolder();
+        foreach (string name in new[] { "x.abc", "y.mdb", "bbb.abc" }) {
+            File.WriteAllText(name, name);
+            new apmdb.apmdb().compress_mdb(name);
+            Assert.Equal(name, File.ReadAllText(name));
+            Assert.Single(Directory.GetFiles("."));
+            File.Delete(name);
+        }
+    }
+
+    [Fact]
+    public void MissingFileThrowsNothingAndLeavesNothing()
+    {
+        EnterScratchFolder();
+        new apmdb.apmdb().compress_mdb("missing.mdb");
+        Assert.Empty(Directory.GetFiles("."));
+    }
+}
