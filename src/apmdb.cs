@@ -32,7 +32,14 @@ namespace apmdb
                 string provider = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=";
                 string sourceConnection = provider + sourceFile;
                 string tempConnection = provider + tempFile;
-                engine.CompactDatabase(sourceConnection, tempConnection);
+                try {
+                    engine.CompactDatabase(sourceConnection, tempConnection);
+                }
+                catch {
+                    // Undoes the earlier rename, so the caller's file keeps its name.
+                    System.IO.File.Move(sourceFile, fileName);
+                    throw;
+                }
                 System.IO.File.Delete(sourceFile);
                 // Restores the caller's original name, undoing the earlier rename.
                 System.IO.File.Move(tempFile, fileName);

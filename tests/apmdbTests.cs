@@ -28,4 +28,14 @@ public class apmdbTests
         new apmdb.apmdb().compress_mdb("missing.mdb");
         Assert.Empty(Directory.GetFiles("."));
     }
+
+    [Fact]
+    public void FailedCompactionKeepsTheOriginalName()
+    {
+        EnterScratchFolder();
+        Directory.CreateDirectory("bbb.mdb");
+        File.WriteAllText("x.abc", "x.abc");
+        new apmdb.apmdb().compress_mdb("x.abc");
+        Assert.Equal("x.abc", File.ReadAllText("x.abc"));
+    }
 }
