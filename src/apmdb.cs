@@ -33,6 +33,8 @@ namespace apmdb
                 string sourceConnection = provider + sourceFile;
                 string tempConnection = provider + tempFile;
                 try {
+                    // Clears a temporary file left by an earlier failed run.
+                    System.IO.File.Delete(tempFile);
                     engine.CompactDatabase(sourceConnection, tempConnection);
                 }
                 catch {

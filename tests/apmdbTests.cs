@@ -12,6 +12,7 @@ public class apmdbTests
     public void CompactsUnderTheOriginalName()
     {
         EnterScratchFolder();
+        File.WriteAllText("bbb.mdb", "left by a failed run");
         foreach (string name in new[] { "x.abc", "y.mdb", "bbb.abc" }) {
             File.WriteAllText(name, name);
             new apmdb.apmdb().compress_mdb(name);
